@@ -81,12 +81,11 @@ public class PlayerController : MonoBehaviour
         
         if (!freeze) {
         //detects if Jump was pressed
-        moveHorizontal = Input.GetAxis("Horizontal");
-        if (Input.GetButton("Jump")) {
+        if (Input.GetButton("Jump") || wantToJump) {
             Jump();
         }
         //movement
-        Vector3 movement = new Vector3(moveHorizontal, 0.0f, 0.0f);
+        Vector3 movement = new Vector3(moveHorizontal + Input.GetAxis("Horizontal"), 0.0f, 0.0f);
         rb.AddForce(movement*speed);
 
         // Clamps the x-axis in mathew's boss fight
