@@ -175,12 +175,17 @@ public class GameTests
         Assert.StartsWith("Mathew:", Hint);
         Do("right 5");
         Assert.True(At.x < 62);
-        Do("wait 25");
-        Assert.False(GameObject.Find("TriggerMat").GetComponent<MathewScript>().shooting);
+        var mathew = GameObject.Find("TriggerMat").GetComponent<MathewScript>();
+        Do("wait 15");
+        for (var frame = 0; frame < 10 * 50 && mathew.shooting; frame++) Do("wait 0.02");
+        Assert.False(mathew.shooting);
+        for (var frame = 0; frame < 3 * 50; frame++, Do("wait 0.02")) Assert.Equal("", Hint); // the hit ends the dialog
         Do("left 1");
         Assert.True(At.x < 45);
         Do("wait 10");
         Assert.Equal("", Hint);
+        Do("right 2", "wait 1"); // and the player can try again
+        Assert.StartsWith("Mathew:", Hint);
     }
 
     [Fact]
@@ -194,6 +199,9 @@ public class GameTests
         Assert.Equal(At.x, Player.checkS.Position.x, 1);
         Do("right 5");
         Assert.True(At.x > 62);
+        Do("left 4", "wait 1"); // back in the trap, Mathew is gone
+        Assert.True(At.x < 62);
+        Assert.Equal("", Hint);
     }
 
     [Fact]

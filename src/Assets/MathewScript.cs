@@ -130,7 +130,7 @@ public class MathewScript : MonoBehaviour
 
     }
      void OnTriggerEnter(Collider other) {
-		if (other.CompareTag("Player")) {
+		if (other.CompareTag("Player")&&!shooting) {
             
             StartCoroutine(MathewDialog());
 

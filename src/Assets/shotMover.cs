@@ -24,7 +24,8 @@ public class shotMover : MonoBehaviour
             if (other.gameObject.CompareTag("Player")) {
 
                 player.loadCheckpoint();
-                StopCoroutine(mathew.MathewDialog());
+                mathew.StopAllCoroutines();
+                mathew.hinttext.text = string.Empty;
                 player.MathPlzUnblockMe();
                 mathew.shooting = false;
             }

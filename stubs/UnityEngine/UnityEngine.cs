@@ -215,7 +215,7 @@ namespace UnityEngine
         }
 
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
-        public void StopCoroutine(IEnumerator routine) => Engine.routines.RemoveAll(r => r.routine == routine);
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
     }
 }
 
