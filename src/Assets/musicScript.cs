@@ -15,18 +15,13 @@ public class musicScript : MonoBehaviour
     }
     public void musicButton() {
 
-        bool music_on, music_off;
-
-        music_on = true;
-        music_off = false;
-
-        if (music == music_on) {
+        if (music) {
             musicS.Stop();
             buttonText.text = "Music off";
             music = false;
         }
 
-        else if (music == music_off) {
+        else {
             musicS.Play();  
             music = true;
             buttonText.text = "Music on";
