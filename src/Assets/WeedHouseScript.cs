@@ -13,23 +13,16 @@ public class WeedHouseScript : MonoBehaviour
     public GameObject block;
     
     void OnTriggerEnter(Collider other) {
-        bool advice, money;
-
-        advice = player.advice;
-        money = true;
-
         if (other.CompareTag("Player")) {
 
-            if (!advice) {
+            if (!player.advice) {
 
                 StartCoroutine(adviceDialog());
 
                 }
-            else if (advice==money) {
+            else if (player.money) {
 
-                if (player.money) {
-                    StartCoroutine(openingWayDialog());
-                    }
+                StartCoroutine(openingWayDialog());
 
                 }
 
